@@ -14,7 +14,7 @@ namespace Utils
         }
         public static byte[] Hash(string password, byte[] salt)
         {
-            HashAlgorithm sha = new SHA256Managed();
+            using HashAlgorithm sha = new SHA256Managed();
             byte[] passwordBytes = Encoding.UTF8.GetBytes(password);
             byte[] prependedPassword = new byte[passwordBytes.Length + salt.Length];
             for (int i = 0; i < passwordBytes.Length; i++)
